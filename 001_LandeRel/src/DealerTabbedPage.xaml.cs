@@ -1,4 +1,3 @@
-using ParseManager.Dto;
 using System;
 using Xamarin.Forms;
 

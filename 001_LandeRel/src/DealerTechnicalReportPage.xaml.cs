@@ -1,10 +1,7 @@
 using System;
 using Devices.Bluetooth;
 using Xamarin.Forms;
-using Parse;
-using Pelvirio_Sales;
 using Xamarin.Forms.Xaml;
-using Syncfusion.SfGauge.XForms;
 using OxyPlot.Series;
 using OxyPlot;
 using Syncfusion.SfNumericUpDown.XForms;

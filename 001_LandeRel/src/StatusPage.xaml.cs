@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Syncfusion.SfNumericUpDown.XForms;
-using Syncfusion.SfGauge.XForms;
 namespace LandeRel
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
