@@ -14,6 +14,7 @@ namespace LandeRel
         {
             InitializeComponent();
             Title = title;
+            TitleLabel.Text = title;
             MessageLabel.Text = message;
 
             foreach (string text in buttons)
