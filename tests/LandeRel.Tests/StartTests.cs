@@ -1,5 +1,3 @@
-using System.Linq;
-using Xamarin.Forms;
 using Xunit;
 
 namespace LandeRel.Tests
