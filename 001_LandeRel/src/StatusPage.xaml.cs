@@ -28,7 +28,8 @@ namespace LandeRel
             formattedString = new FormattedString();
             oldStateString = null;
             oldString = null;
-            Task.Factory.StartNew(() => ShowStatus(), cancellationTokenSource.Token);
+            CancellationToken token = cancellationTokenSource.Token;
+            Task.Factory.StartNew(() => ShowStatus(token), token);
         }
         protected override void OnDisappearing()
         {
@@ -124,17 +125,17 @@ namespace LandeRel
         }
 
         /// <summary>
-        /// Runs on a worker task started in OnAppearing and polls every 50 ms until the page's
-        /// token is cancelled. Cancellation surfaces as an exception, which the empty catch ends
+        /// Runs on a worker task started in OnAppearing and polls every 50 ms until the token
+        /// handed to it is cancelled. Cancellation surfaces as an exception, which the empty catch ends
         /// quietly. UI work is marshalled to the main thread.
         /// </summary>
-        void ShowStatus()
+        void ShowStatus(CancellationToken token)
         {
 			try 
 			{
 				while (true) {
-					cancellationTokenSource.Token.ThrowIfCancellationRequested ();
-					if (cancellationTokenSource.Token.IsCancellationRequested) {
+					token.ThrowIfCancellationRequested ();
+					if (token.IsCancellationRequested) {
 						throw new Exception ();
 					}
 					// Queued without waiting, so a callback may still run after cancellation. Each
