@@ -35,11 +35,11 @@ namespace LandeRel
             if (sender == VehilceSpeedLimitButton)
             {
                 DisplayActionSheet("Please Select Top Speed", "Cancel", null, TopSpeeds)
-                        .ContinueWith(TireSizeActionSheetCallback);
+                        .ContinueWith(TopSpeedActionSheetCallback);
                 return;
             }
         }
-        void TireSizeActionSheetCallback(Task<String> task)
+        void TopSpeedActionSheetCallback(Task<String> task)
         {
             switch (task.Result)
             {

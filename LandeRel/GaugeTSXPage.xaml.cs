@@ -54,7 +54,7 @@ namespace LandeRel
             // thread.
             Device.BeginInvokeOnMainThread(() =>
             {
-                DisplayAlert("Error", "Device Communication timeout.  Reconnect?", "Yes", "Cancel").ContinueWith(SaveDismissedCallback);
+                DisplayAlert("Error", "Device Communication timeout.  Reconnect?", "Yes", "Cancel").ContinueWith(ReconnectAlertDismissedCallback);
                
                  
             });
@@ -65,7 +65,7 @@ namespace LandeRel
         /// true maps to "Yes" and false to "Cancel", so exactly one of the two events fires. Both
         /// get a null sender and null args. If the alert task faulted, task.Result throws here.
         /// </summary>
-        void SaveDismissedCallback(Task<bool> task)
+        void ReconnectAlertDismissedCallback(Task<bool> task)
         {
           
             string result = task.Result ? "Yes" : "Cancel";
