@@ -288,9 +288,9 @@ namespace LandeRel
                         if (closedArgs.Button == "Clear Errors")
                         {
                             // Parameters 182, 183 and 184 are each queued with 0, in this order.
-                            QueParameter(182, (float)0.0);
-                            QueParameter(183, (float)0.0);
-                            QueParameter(184, (float)0.0);
+                            QueParameter(182, 0.0f);
+                            QueParameter(183, 0.0f);
+                            QueParameter(184, 0.0f);
                        
                         }
 
